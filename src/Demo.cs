@@ -94,8 +94,8 @@ public partial class Demo : MonoBehaviour
             {
                 value = valueNew;
                 // With value already true these always clear the other two toggles.
-                a = value ? false : true;
-                b = value ? false : true;
+                a = !value;
+                b = !value;
                 return true;
             }
         }
