@@ -90,7 +90,7 @@ public partial class Demo : MonoBehaviour
         bool valueNew = GUILayout.Toggle(value, label);
         if (valueNew != value)
         {
-            if (valueNew == true)
+            if (valueNew)
             {
                 value = valueNew;
                 // With value already true these always clear the other two toggles.
