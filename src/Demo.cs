@@ -85,7 +85,7 @@ public partial class Demo : MonoBehaviour
     /// Draws one toggle of a mutually exclusive group and returns true only when it was switched on
     /// this frame. Clicking an already-on toggle does nothing, so one level always stays selected.
     /// </summary>
-    bool OnGUI_RainLevel(string label, ref bool value, ref bool a, ref bool b)
+    bool OnGUI_RainLevel(string label, ref bool value, ref bool other1, ref bool other2)
     {
         bool valueNew = GUILayout.Toggle(value, label);
         if (valueNew != value)
@@ -94,8 +94,8 @@ public partial class Demo : MonoBehaviour
             {
                 value = valueNew;
                 // With value already true these always clear the other two toggles.
-                a = !value;
-                b = !value;
+                other1 = !value;
+                other2 = !value;
                 return true;
             }
         }
